@@ -1,0 +1,38 @@
+using UnityEngine;
+using GoogleMobileAds.Api;
+/// <summary>
+/// Static counter that cycles 0,1,2 across scene loads. An interstitial is requested only when the
+/// counter reads 2, which is one load in every three.
+/// </summary>
+public class admobControllerGame: MonoBehaviour {
+	public static int timer=0;
+	InterstitialAd interstitial;
+	void Start(){
+		if (timer != 0 && timer%2==0) {
+			RequestBanner ();
+		}
+		print (timer);
+		timer++;
+		if (timer==3) {
+			timer = 0;
+		}
+	}
+	void RequestBanner(){
+		const string interstitialAd = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+		print ("Geçiş reklamı istendi");
+		interstitial = new InterstitialAd (interstitialAd);
+		AdRequest request = new AdRequest.Builder ().Build ();
+		interstitial.LoadAd (request);
+	}
+	/// <summary>
+	/// Without a loaded ad it goes straight to MainMenu. When an ad is shown, this method does no
+	/// scene change itself.
+	/// </summary>
+	public void GameOverShowAd(){
+		if (interstitial != null && interstitial.IsLoaded()) {
+			interstitial.Show ();
+		} else {
+			Application.LoadLevel ("MainMenu");
+		}
+	}
+}
