@@ -8,5 +8,6 @@ public class NewBehaviourScript : MonoBehaviour
     /// </summary>
     public void ShowRewardedAd()
     {
+        admobController.instance.ShowRewardBasedVideo();
     }
 }

@@ -59,10 +59,9 @@ public class ShoppingController : MonoBehaviour
         }
 
         //golden jack
-        if (PlayerPrefs.GetInt("GoldenJack") == 1)
+        if (PlayerPrefs.GetInt("GoldenJackOwned") == 1)
         {
-            // This checks "GoldenJack", while goldenJack() stores "GoldenJackOwned", so that
-            // method's write does not change this branch.
+            // The owned key, which goldenJack() stores, as in every other block here.
             GoldenJack.SetActive(false);
             goldenJackDone.SetActive(true);
 
