@@ -56,7 +56,7 @@ public static class Scenes
 	public static BoxCollider2D Box(GameObject go, float width, float height, bool trigger, float offsetY = 0) =>
 		Add<BoxCollider2D>(go, "size", new Vector2(width, height), "isTrigger", trigger, "offset", new Vector2(0, offsetY));
 
-	public static GameObject Camera()
+	public static GameObject CameraObject()
 	{
 		var cam = Obj("Main Camera", tag: "MainCamera");
 		Add<Camera>(cam);
@@ -90,14 +90,14 @@ public static class Scenes
 
 	public static void Splash()
 	{
-		Camera();
+		CameraObject();
 		Persistent();
 		Add<SplashController>(Obj("Splash"));
 	}
 
 	public static void MainMenu()
 	{
-		Camera();
+		CameraObject();
 		Persistent();
 		var menu = Obj("MainMenu");
 		Add<AudioSource>(menu);
@@ -115,7 +115,7 @@ public static class Scenes
 	/// </summary>
 	public static void Gameplay()
 	{
-		var cam = Camera();
+		var cam = CameraObject();
 		var camera = Add<CameraScript>(cam);
 		var t = cam.transform;
 		Box(Add<CloudCollector>(Obj("CloudCollector", t, 0, 6)).gameObject, 20, 1, true);

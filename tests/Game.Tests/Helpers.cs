@@ -36,6 +36,9 @@ public abstract class GameTest
 	protected static string TextOf(string name) => Get<Text>(name).text;
 	protected static bool On(string name) => Made[name].activeInHierarchy;
 	protected static int Pref(string key) => PlayerPrefs.GetInt(key);
+	/// <summary>The kept objects' parts; Made holds the later copies, which destroyed themselves.</summary>
+	protected static string Banner => Host.Get<Text>(AchievementController.instance, "acName").text;
+	protected static GameObject FadePanel => Host.Get<GameObject>(SceneFader.instance, "fadePanel");
 
 	protected static void Until(Func<bool> done, float seconds = 30)
 	{
@@ -82,7 +85,7 @@ public abstract class GameTest
 
 	static void Base()
 	{
-		Scenes.Camera();
+		CameraObject();
 		Persistent();
 	}
 
