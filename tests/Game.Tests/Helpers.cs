@@ -89,21 +89,21 @@ public abstract class GameTest
 		Persistent();
 	}
 
-	static void HighScore()
+	protected static void HighScore()
 	{
 		Base();
 		Add<HighScoreController>(Obj("HighScore"), "easyScoreText", Text("EasyScore"), "mediumScoreText", Text("MediumScore"),
 			"hardScoreText", Text("HardScore"), "buttonClip", Clip("button"));
 	}
 
-	static void Options()
+	protected static void Options()
 	{
 		Base();
 		Add<OptionsController>(Obj("Options"), Named(false, "easySign", "mediumSign", "hardSign", "areUSurePanel", "gameresettedText",
 			"EasydifPanel", "HarddifPanel").Concat(new object[] { "buttonClip", Clip("button"), "WhooshClip", Clip("whoosh") }).ToArray());
 	}
 
-	static void Shopping()
+	protected static void Shopping()
 	{
 		Base();
 		var fields = new List<object> { "coinText", Text("CoinText"), "PU1BTN", Button("PU1BTN") };
@@ -121,8 +121,9 @@ public abstract class GameTest
 			"Popalloon", Obj("PopalloonOffer"), "PopalloonOwned", Off("PopalloonOwned"));
 		Add<HairController>(shop, "checkIcons", Icons("checkWhiteSac", "checkRedSac", "checkYellowSac", "checkBlueSac", "checkPurpleSac"));
 		Add<SapkaController>(shop, "checkIcons", Icons("checkWhiteSapka", "checkRedSapka", "checkYellowSapka", "checkBlueSapka"));
-		Add<GoldenJackController>(Obj("GoldenJackOffer"), "panel", Obj("GoldenJackLocked"), "button", Off("GoldenJackButton"),
-			"done", Made["goldenJackDone"], "GoldenJack", Made["GoldenJack"]);
+		var offer = Obj("GoldenJackOffer").transform;
+		Add<GoldenJackController>(offer.gameObject, "panel", Obj("GoldenJackLocked", offer), "button", Off("GoldenJackButton", offer),
+			"done", Made["goldenJackDone"], "GoldenJack", Off("GoldenJackImage", offer));
 		Add<NewBehaviourScript>(Obj("RewardedAdButton"));
 	}
 
@@ -131,7 +132,7 @@ public abstract class GameTest
 		"Cane", "Popalloon", "Sword", "Trident", "Radio", "MagicWand", "Sakal", "BronzeJack", "SilverJack", "GoldenJack", "SlowMotion",
 		"Gecis", "Ladderjack", "PencilCase", "Shield", "Parachute" };
 
-	static void YourJack()
+	protected static void YourJack()
 	{
 		Base();
 		var fields = new List<object> { "ItemsScroll", Add<ScrollRect>(Obj("ItemsScroll")), "PowerupScroll", Add<ScrollRect>(Obj("PowerupScroll")),
@@ -157,7 +158,7 @@ public abstract class GameTest
 		Add<YourJackController>(Obj("YourJack"), fields.ToArray());
 	}
 
-	static void Inventory()
+	protected static void Inventory()
 	{
 		Base();
 		Add<InventoryController>(Obj("Inventory"), Named(false, "WizardStuff", "PopalloonItem", "Sword", "Trident", "Cloak", "Tail", "Necklace",
@@ -166,7 +167,7 @@ public abstract class GameTest
 			.Concat(new object[] { "powerText", Text("PowerText"), "healtText", Text("HealthText") }).ToArray());
 	}
 
-	static void Trophy()
+	protected static void Trophy()
 	{
 		Base();
 		var fields = new List<object> { "achievementNum", Text("AchievementNum"), "buttonClip", Clip("button"), "whooshClip", Clip("whoosh"),

@@ -58,10 +58,12 @@ public class RunTests : GameTest
 	public void Spawners_RecycleBackgroundsAndCloudsBelowTheView_NoEraserWhileLaddered()
 	{
 		StartRun();
+		var clouds = Enumerable.Range(0, 8).Select(i => Made[(i == 3 || i == 6 ? "Eraser" : "Cloud") + i]).ToArray();
+		Assert.Equal(Enumerable.Range(0, 8).Select(i => -3f * i), clouds.Select(c => c.transform.position.y));
+		Assert.Equal(clouds[0].transform.position.x, PlayerAt.x);
 		Made["Player"].SetActive(false);
 		CloudSpawner.laddered = true;
 		Host.Run(12);
-		var clouds = Enumerable.Range(0, 8).Select(i => Made[(i == 3 || i == 6 ? "Eraser" : "Cloud") + i]).ToArray();
 		Assert.Contains(clouds, c => c.activeSelf && c.tag == "Cloud" && c.transform.position.y < -21);
 		Assert.DoesNotContain(clouds, c => c.activeSelf && c.tag == "Deadly");
 		Assert.Contains(Enumerable.Range(0, 3), i => Made["Background" + i].transform.position.y < -25);
