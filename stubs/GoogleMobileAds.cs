@@ -4,11 +4,7 @@ using System;
 
 namespace GoogleMobileAds.Api
 {
-	public class Reward : EventArgs
-	{
-		public string Type;
-		public double Amount;
-	}
+	public class Reward : EventArgs { }
 
 	public class AdRequest
 	{
@@ -32,7 +28,7 @@ namespace GoogleMobileAds.Api
 		{
 			if (!loaded) return;
 			loaded = false;
-			OnAdRewarded?.Invoke(this, new Reward { Type = "coins", Amount = 1 });
+			OnAdRewarded?.Invoke(this, new Reward());
 		}
 
 		internal static void ResetForHost() { instance = null; }

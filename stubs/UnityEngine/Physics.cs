@@ -167,7 +167,7 @@ namespace UnityEngine
 					if (Hit(ray, min, max, out float d) && d <= maxDistance && d < best)
 					{
 						best = d;
-						hitInfo = new RaycastHit { collider = box, distance = d };
+						hitInfo = new RaycastHit { collider = box };
 					}
 				}
 			}
