@@ -263,11 +263,11 @@ public class RunTests : GameTest
 		Assert.True(On("lockedParachute") && On("LadderBTNIMG") && !On("lockedLadder"));
 		Assert.False(Get<Button>("LadderBTN").interactable);
 
-		Get<Image>("ParachuteFillingImage").fillAmount = 0;
 		Get<PowerUpController>("PowerUpController").ParachuteButton();
+		Host.Frame();
+		Assert.False(CameraScript.parachuted);
 		Ready("Ladder");
 		Assert.True(Get<Button>("LadderBTN").interactable && On("F2"));
-		Assert.False(CameraScript.parachuted);
 	}
 
 	[Fact]
