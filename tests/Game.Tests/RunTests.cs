@@ -245,6 +245,15 @@ public class RunTests : GameTest
 		Assert.Equal("", TextOf("ScoreUI1"));
 	}
 
+	/// <summary>A long run with the given power-ups owned.</summary>
+	static void SafeRunOwning(params string[] powerUps)
+	{
+		Launch();
+		foreach (string key in powerUps) PlayerPrefs.SetInt(key, 1);
+		StartRun();
+		Safe();
+	}
+
 	static void Ready(string bar)
 	{
 		Get<Image>(bar + "FillingImage").fillAmount = 0.001f;
@@ -273,11 +282,7 @@ public class RunTests : GameTest
 	[Fact]
 	public void PowerUps_SlowMotionResetsTheCameraAndHoldsTheOtherBars()
 	{
-		Launch();
-		PlayerPrefs.SetInt("slowMotion", 1);
-		PlayerPrefs.SetInt("LadderJack", 1);
-		StartRun();
-		Safe();
+		SafeRunOwning("slowMotion", "LadderJack");
 		Host.Run(2);
 		var cs = Get<CameraScript>("Main Camera");
 		Ready("SlowMotion");
@@ -295,10 +300,7 @@ public class RunTests : GameTest
 	[Fact]
 	public void PowerUps_LadderRidesThenSteersToTheNextCloud()
 	{
-		Launch();
-		PlayerPrefs.SetInt("LadderJack", 1);
-		StartRun();
-		Safe();
+		SafeRunOwning("LadderJack");
 		Ready("Ladder");
 		Get<PowerUpController>("PowerUpController").LadderButton();
 		Host.Frame();
@@ -318,10 +320,7 @@ public class RunTests : GameTest
 	[Fact]
 	public void PowerUps_PencilCasePullsPencilsOnlyWhileItLasts()
 	{
-		Launch();
-		PlayerPrefs.SetInt("PencilCase", 1);
-		StartRun();
-		Safe();
+		SafeRunOwning("PencilCase");
 		Hold();
 		Made["Coin0"].SetActive(true);
 		Made["Coin0"].transform.position = PlayerAt + new Vector3(2, 0, 0);
@@ -344,10 +343,7 @@ public class RunTests : GameTest
 	[Fact]
 	public void PowerUps_ParachuteCarriesThePlayerThroughTheFloors()
 	{
-		Launch();
-		PlayerPrefs.SetInt("Parachute", 1);
-		StartRun();
-		Safe();
+		SafeRunOwning("Parachute");
 		Ready("Parachute");
 		Get<PowerUpController>("PowerUpController").ParachuteButton();
 		Assert.True(CameraScript.parachuted && PlayerMoveJoystick.parachuted && On("Parachute"));
