@@ -177,7 +177,6 @@ public class ShopTests : GameTest
 	[Fact]
 	public void JackShop_EquipKeepsOnePiecePerGroupAndAFullSetSwitchesMusicAndTheme()
 	{
-		foreach (string item in new[] { "Horn", "Tail", "Trident", "Halo" }) PlayerPrefs.SetInt(item + "Owned", 1);
 		var jack = JackShop(0);
 		foreach (string item in new[] { "Horn", "Tail", "Trident", "Halo" }) PlayerPrefs.SetInt(item + "Owned", 1);
 		var music = Host.Get<AudioSource>(MusicController.instance, "audioSource");
