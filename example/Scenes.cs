@@ -1,9 +1,10 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The scenes the example plays, built in code from the project's classes the way the engine's
+/// Every scene the game loads, built in code from the project's classes the way the engine's
 /// scene files would hold them. Art is missing, so sprites and clips are blank placeholders.
 /// </summary>
 public static class Scenes
@@ -16,6 +17,10 @@ public static class Scenes
 		Host.Register("Splash", Splash);
 		Host.Register("MainMenu", MainMenu);
 		Host.Register("Gameplay", Gameplay);
+		Host.Register("HighScore", HighScore);
+		Host.Register("Shopping", Shopping);
+		Host.Register("Inventory", Inventory);
+		Host.Register("Trophy", Trophy);
 	}
 
 	#region HELPERS
@@ -63,6 +68,16 @@ public static class Scenes
 		Add<AudioListener>(cam);
 		return cam;
 	}
+
+	/// <summary>Objects named after the fields they fill, as name, object pairs for Add.</summary>
+	public static object[] Named(bool active, params string[] names) =>
+		names.SelectMany(n => new object[] { n, Obj(n, active: active) }).ToArray();
+
+	public static void Base()
+	{
+		CameraObject();
+		Persistent();
+	}
 	#endregion
 
 	#region SCENES
@@ -106,6 +121,8 @@ public static class Scenes
 			"drawingClip", Clip("drawing"), "buttonClip", Clip("button"), "ToggleOnClip", Clip("toggleOn"), "ToggleOffClip", Clip("toggleOff"),
 			"musicIcons", new[] { Sprite(), Sprite() }, "Instruction", Anim("Instruction"), "LeaderboardImage", Image("LeaderboardImage"),
 			"LeaderboardImage2", Image("LeaderboardImage2"), "OnlineAnim", Anim("Online"), "InfoAnim", Anim("Info"));
+		Add<OptionsController>(Obj("Options"), Named(false, "easySign", "mediumSign", "hardSign", "areUSurePanel", "gameresettedText",
+			"EasydifPanel", "HarddifPanel").Concat(new object[] { "buttonClip", Clip("button"), "WhooshClip", Clip("whoosh") }).ToArray());
 	}
 
 	/// <summary>
@@ -229,6 +246,91 @@ public static class Scenes
 		foreach (string name in new[] { "SlowMotion", "Ladder", "PencilCase", "Parachute" })
 			power.AddRange(new object[] { name + "BTN", Button(name + "BTN"), name + "FillingImage", Image(name + "FillingImage") });
 		Add<PowerUpController>(Obj("PowerUpController"), power.ToArray());
+	}
+
+	public static void HighScore()
+	{
+		Base();
+		Add<HighScoreController>(Obj("HighScore"), "easyScoreText", Text("EasyScore"), "mediumScoreText", Text("MediumScore"),
+			"hardScoreText", Text("HardScore"), "buttonClip", Clip("button"));
+	}
+
+	/// <summary>The tags of the jack shop's tiles, in the order of its AllShopItemsTransform.</summary>
+	public static readonly string[] Tiles = { "AngelHat", "Horn", "WizardHat", "ThugGear", "Cloak", "Tail", "Necklace", "Armor", "Wings",
+		"Cane", "Popalloon", "Sword", "Trident", "Radio", "MagicWand", "Sakal", "BronzeJack", "SilverJack", "GoldenJack", "SlowMotion",
+		"Gecis", "Ladderjack", "PencilCase", "Shield", "Parachute" };
+
+	/// <summary>
+	/// Both shops: ShoppingController's offers and the jack shop (YourJackController), whose
+	/// rewarded video admobController pays only while Shopping is loaded.
+	/// </summary>
+	public static void Shopping()
+	{
+		Base();
+		var fields = new List<object> { "coinText", Text("CoinText"), "PU1BTN", Button("PU1BTN") };
+		fields.AddRange(Named(false, "glassPanel", "areUSurePanel", "extraPanel", "slowMotionPanel", "sakalPanel", "sacPanel", "sapkaPanel",
+			"tutorialPanel", "checkWhite", "checkRed", "checkYellow", "checkBlue", "selectItemFirst", "checkMagicWand", "checkWhiteSac",
+			"checkRedSac", "checkYellowSac", "checkBlueSac", "checkPurple", "checkPurpleSac", "checkWhiteSapka", "checkRedSapka",
+			"checkYellowSapka", "checkBlueSapka", "goldenJackDone"));
+		fields.AddRange(Named(true, "Halo", "PointedHat", "ThugGear", "Horn", "WizardStuff", "PopalloonItem", "Trident", "Sword", "Cloak",
+			"Tail", "Armor", "Necklace", "GoldenJack", "Radio", "Wing", "money"));
+		fields.AddRange(Named(false, Enumerable.Range(1, 15).Select(i => "GO" + i).ToArray()));
+		var shop = Obj("Shopping");
+		Add<ShoppingController>(shop, fields.ToArray());
+		GameObject[] Icons(params string[] names) => names.Select(n => Made[n]).ToArray();
+		Add<GlassController>(shop, "checkIcons", Icons("checkWhite", "checkRed", "checkYellow", "checkBlue", "checkPurple", "checkMagicWand"),
+			"Popalloon", Obj("PopalloonOffer"), "PopalloonOwned", Off("PopalloonOwned"));
+		Add<HairController>(shop, "checkIcons", Icons("checkWhiteSac", "checkRedSac", "checkYellowSac", "checkBlueSac", "checkPurpleSac"));
+		Add<SapkaController>(shop, "checkIcons", Icons("checkWhiteSapka", "checkRedSapka", "checkYellowSapka", "checkBlueSapka"));
+		var offer = Obj("GoldenJackOffer").transform;
+		Add<GoldenJackController>(offer.gameObject, "panel", Obj("GoldenJackLocked", offer), "button", Off("GoldenJackButton", offer),
+			"done", Made["goldenJackDone"], "GoldenJack", Off("GoldenJackImage", offer));
+		Add<NewBehaviourScript>(Obj("RewardedAdButton"));
+
+		// The jack shop; its hats are named apart from the shop's, which stand under the same names.
+		fields = new List<object> { "ItemsScroll", Add<ScrollRect>(Obj("ItemsScroll")), "PowerupScroll", Add<ScrollRect>(Obj("PowerupScroll")),
+			"coinText", Text("JackCoinText"), "PlayerColor", Add<SpriteRenderer>(Obj("JackPlayer")), "PLAYER", Made["JackPlayer"],
+			"ClickSound", Clip("click"), "CashRegister", Clip("cash"), "EquipClip", Clip("equip"), "UnEquipClip", Clip("unequip"),
+			"WhooshClip", Clip("whoosh") };
+		foreach (string name in new[] { "Halo", "Horn", "PointedHat", "ThugGear" })
+			fields.AddRange(new object[] { name, Off("Jack" + name) });
+		fields.AddRange(Named(false, "sakal", "cloak", "tail", "necklace", "armor", "wings", "stuff",
+			"popalloon", "sword", "trident", "radio", "magicwand", "buyButton", "equipButton", "unequipButton", "shineBronze", "shineSilver",
+			"shineGolden", "AreyouSurePanel", "ExtraPanel", "LadderJackAnim", "ShieldAnim", "PencilCaseAnim", "SlowMotionAnim", "ParachuteAnim",
+			"BronzeInfo", "SilverInfo", "GoldenInfo", "ExtraPanelButton", "ItemsPanel", "PowerupsPanel", "PowerUpsSelected", "ItemsSelected"));
+		fields.AddRange(Named(true, "lockedBronze", "lockedSilver", "lockedGolden", "PopalloonSquare"));
+		Add<Animator>(Made["PopalloonSquare"]);
+		Add<Image>(Made["PopalloonSquare"]);
+		var tiles = new Transform[Tiles.Length];
+		for (int i = 0; i < Tiles.Length; i++)
+		{
+			var tile = Obj("Tile" + Tiles[i], null, 10 + 2 * i, 1, Tiles[i]);
+			Add<BoxCollider>(tile);
+			tiles[i] = tile.transform;
+		}
+		fields.AddRange(new object[] { "AllShopItemsTransform", tiles,
+			"checks", Tiles.Select(n => Off("Check" + n)).ToArray(), "equipped", Tiles.Select(n => Off("Equipped" + n)).ToArray() });
+		Add<YourJackController>(Obj("YourJack"), fields.ToArray());
+	}
+
+	public static void Inventory()
+	{
+		Base();
+		Add<InventoryController>(Obj("Inventory"), Named(false, "WizardStuff", "PopalloonItem", "Sword", "Trident", "Cloak", "Tail", "Necklace",
+			"Armor", "Halo", "PointedHat", "Horn", "ThugGear", "Player", "PoorPanelHats", "PoorPanelGlass", "PoorPanelHair", "goldenJackNotOwned",
+			"Radio", "wings", "MagicWand", "GoldenJack", "usturaPanel")
+			.Concat(new object[] { "powerText", Text("PowerText"), "healtText", Text("HealthText") }).ToArray());
+	}
+
+	public static void Trophy()
+	{
+		Base();
+		var fields = new List<object> { "achievementNum", Text("AchievementNum"), "buttonClip", Clip("button"), "whooshClip", Clip("whoosh"),
+			"infos", Enumerable.Range(0, 43).Select(i => Off("Info" + i)).ToArray() };
+		fields.AddRange(Named(false, Enumerable.Range(1, 40).Select(i => "achi" + i).ToArray()));
+		fields.AddRange(Named(false, "achinew1", "achinew2", "achinew3", "beardedBatman", "PowerUpAchi1", "PowerUpAchi2", "PowerUpAchi3",
+			"PowerUpAchi4", "RevealButton", "infopanel"));
+		Add<TrophyController>(Obj("Trophy"), fields.ToArray());
 	}
 	#endregion
 }

@@ -177,7 +177,7 @@ public class MenuTests : GameTest
 	public void Job11_Options_ChosenDifficultyPlaysAndIsRecordedForIt()
 	{
 		Launch();
-		Load("Options");
+		Load("MainMenu");
 		Get<OptionsController>("Options").EasyDifficulty();
 		Assert.True(On("easySign") && !On("mediumSign") && !On("hardSign"));
 		Assert.Equal(1, GamePreferences.GetEasyDiffuculty());
@@ -204,7 +204,7 @@ public class MenuTests : GameTest
 	public void Options_PanelsAndResetToAFreshStateWithOneBanner()
 	{
 		Launch();
-		Load("Options");
+		Load("MainMenu");
 		var options = Get<OptionsController>("Options");
 		Assert.True(On("mediumSign"));
 		options.HardDifficultPanel();

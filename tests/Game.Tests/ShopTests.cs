@@ -114,7 +114,6 @@ public class ShopTests : GameTest
 
 	static YourJackController JackShop(int coins, int achievements = 0)
 	{
-		Host.Register("Shopping", YourJack);
 		Launch();
 		PlayerPrefs.SetInt("shopCoin", coins);
 		PlayerPrefs.SetInt("achievementNum", achievements);
@@ -127,7 +126,7 @@ public class ShopTests : GameTest
 	{
 		var jack = JackShop(100);
 		Hover("Horn");
-		Assert.True(On("buyButton") && On("Horn") && !On("Halo"));
+		Assert.True(On("buyButton") && On("JackHorn") && !On("JackHalo"));
 		Assert.Equal(1.6f, Made["TileHorn"].transform.localScale.x);
 		jack.AreyouSure();
 		Host.Frame();
