@@ -8,8 +8,8 @@ public class GlassController : MonoBehaviour
 {
 
     /// <summary>
-    /// Needs at least six entries. Index order must match the methods: 0 WizardStuff, 2
-    /// PopalloonItem, 3 Trident, 4 Radio, 5 MagicWand.
+    /// Needs at least six entries. Index order must match the methods: 0 WizardStuff, 1 Sword,
+    /// 2 PopalloonItem, 3 Trident, 4 Radio, 5 MagicWand.
     /// </summary>
     [SerializeField] private GameObject[] checkIcons;
     
@@ -29,14 +29,13 @@ public class GlassController : MonoBehaviour
 
     public void Sword()
     {
-        // Saves ownership in PlayerPrefs and swaps the buy view for the owned view before the
-        // achievement check is called.
-        PlayerPrefs.SetInt("SwordOwned", 1);
-        Popalloon.SetActive(false);
-        PopalloonOwned.SetActive(true);
-        
-        AchievementController.instance.CheckPopalloon();
+        checkIcons[1].SetActive(true);
 
+        checkIcons[0].SetActive(false);
+        checkIcons[2].SetActive(false);
+        checkIcons[3].SetActive(false);
+        checkIcons[4].SetActive(false);
+        checkIcons[5].SetActive(false);
     }
 
     public void PopalloonItem()

@@ -32,7 +32,7 @@ public class PlayerMoveJoystick : MonoBehaviour
 
     bool moveLeft, moveRight;
 
-    bool Laddered,HelpMeReachNextCloud;
+    bool Laddered,HelpMeReachNextCloud,NextCloudOnLeft;
 
     public static bool parachuted; 
 
@@ -52,11 +52,11 @@ public class PlayerMoveJoystick : MonoBehaviour
     void Update()
     {
         // After the ladder, steers the player toward 1.5 above the chosen cloud marker and stops
-        // steering once the player has passed its x to the right.
+        // steering once the player has passed its x, from whichever side it started.
         if (HelpMeReachNextCloud)
         {
             player.GetComponent<Rigidbody2D>().AddForce((NextCloudTrasform.position + Vector3.up * 1.5f - player.GetComponent<Transform>().position).normalized * 275f * Time.smoothDeltaTime);
-            if(NextCloudTrasform.position.x - player.GetComponent<Transform>().position.x < 0)
+            if((NextCloudTrasform.position.x - player.GetComponent<Transform>().position.x < 0) != NextCloudOnLeft)
             {
                 HelpMeReachNextCloud = false;
                 // Zeroing velocity at that point drops the player straight down instead of
@@ -219,6 +219,7 @@ public class PlayerMoveJoystick : MonoBehaviour
             {
 
                 NextCloudTrasform.position = CurrentClouds[i].GetComponent<Transform>().position + Vector3.up ;
+                NextCloudOnLeft = NextCloudTrasform.position.x < player.GetComponent<Transform>().position.x;
                 HelpMeReachNextCloud = true;
                 i = 1000;
             }

@@ -308,13 +308,18 @@ public class RunTests : GameTest
 		Assert.False(Get<Button>("Left").interactable);
 		Assert.Equal(0, Get<Rigidbody2D>("Player").gravityScale);
 		Assert.True(On("JackEl"));
-		Host.Run(5);
+		Host.Run(4.9f);
+		foreach (var cloud in GameObject.FindGameObjectsWithTag("Cloud")) cloud.transform.position = new Vector3(PlayerAt.x - 2, cloud.transform.position.y, 0);
+		Host.Run(0.1f);
 		Assert.False(CameraScript.laddered || CloudSpawner.laddered || PencilMagnet.laddered);
 		Assert.True(Get<Button>("Right").interactable);
 		Assert.Null(Made["Player"].transform.parent);
 		Assert.True(Host.Get<bool>(Get<PlayerMoveJoystick>("Player"), "HelpMeReachNextCloud"));
 		Assert.True(Made["NextCloud"].transform.position.y < PlayerAt.y);
 		Assert.Equal(2, Get<Rigidbody2D>("Player").gravityScale);
+		Host.Run(0.2f);
+		Assert.True(Host.Get<bool>(Get<PlayerMoveJoystick>("Player"), "HelpMeReachNextCloud"));
+		Assert.True(Get<Rigidbody2D>("Player").velocity.x < 0);
 	}
 
 	[Fact]

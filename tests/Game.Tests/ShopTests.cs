@@ -68,6 +68,8 @@ public class ShopTests : GameTest
 		shop.glassSure();
 		Assert.Equal((1, 600), (Pref("TridentOwned"), Pref("shopCoin")));
 		Assert.True(!On("Trident") && On("GO11"));
+		Get<GlassController>("Shopping").Sword();
+		Assert.True(On("checkRed") && !On("checkBlue") && Pref("SwordOwned") == 0);
 		shop.Sure5Health();
 		Assert.Equal((1, 100), (Pref("poweredUp"), Pref("shopCoin")));
 		Assert.False(Get<Button>("PU1BTN").interactable);
