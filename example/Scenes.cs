@@ -328,7 +328,7 @@ public static class Scenes
 		var fields = new List<object> { "achievementNum", Text("AchievementNum"), "buttonClip", Clip("button"), "whooshClip", Clip("whoosh"),
 			"infos", Enumerable.Range(0, 43).Select(i => Off("Info" + i)).ToArray() };
 		fields.AddRange(Named(false, Enumerable.Range(1, 40).Select(i => "achi" + i).ToArray()));
-		fields.AddRange(Named(false, "achinew1", "achinew2", "achinew3", "beardedBatman", "PowerUpAchi1", "PowerUpAchi2", "PowerUpAchi3",
+		fields.AddRange(Named(false, "achinew1", "achinew2", "achinew3", "achinew4", "beardedBatman", "PowerUpAchi1", "PowerUpAchi2", "PowerUpAchi3",
 			"PowerUpAchi4", "RevealButton", "infopanel"));
 		Add<TrophyController>(Obj("Trophy"), fields.ToArray());
 	}

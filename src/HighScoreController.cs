@@ -49,7 +49,7 @@ public class HighScoreController : MonoBehaviour
     void Update()
     {
         //android Back Button
-        if (Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
+        if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
         {
             GoBack();
         }

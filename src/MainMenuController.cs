@@ -209,8 +209,8 @@ public class MainMenuController : MonoBehaviour {
     {
         if (Application.platform == RuntimePlatform.Android)
         {
-            // Holding Back closes both panels every frame and skips the leaderboard refresh below.
-            if (Input.GetKey(KeyCode.Escape))
+            // Pressing Back closes both panels once and skips the leaderboard refresh below.
+            if (Input.GetKeyDown(KeyCode.Escape))
             {
                 InstroBaack();
                 shopback();

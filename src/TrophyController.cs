@@ -18,7 +18,7 @@ public class TrophyController : MonoBehaviour{//Book Of Achievement
 	achi12,achi13,achi14,achi15,achi16,achi17,achi18,achi19,achi20,
 	achi21,achi22,achi23,achi24,achi25,achi26,achi27,achi28,achi29,achi30,
 	achi31,achi32,achi33,achi34,achi35,achi36,achi37,achi38,achi39,achi40;
-	public GameObject achinew1,achinew2,achinew3,beardedBatman;
+	public GameObject achinew1,achinew2,achinew3,achinew4,beardedBatman;
 	public GameObject PowerUpAchi1,PowerUpAchi2,PowerUpAchi3,PowerUpAchi4;
 	public GameObject RevealButton;
 	[SerializeField]
@@ -76,15 +76,15 @@ public class TrophyController : MonoBehaviour{//Book Of Achievement
 	}
 
 	void Update(){
-		if (Application.platform == RuntimePlatform.Android&&Input.GetKey(KeyCode.Escape)) {
+		if (Application.platform == RuntimePlatform.Android&&Input.GetKeyDown(KeyCode.Escape)) {
 			backButton();
 			return;
 		}
 		if (rewarded) {
-			// Keeps drawing until it hits an inactive hint. If every hint is already active, this
-			// loop never ends and the frame freezes.
+			// Keeps drawing until it hits an inactive hint, or stops at once when every hint is
+			// already active.
 			int random = UnityEngine.Random.RandomRange (0, infos.Length);
-			while (infos[random].activeInHierarchy) {
+			while (infos[random].activeInHierarchy && Array.Exists (infos, info => !info.activeInHierarchy)) {
 				random = UnityEngine.Random.RandomRange (0, infos.Length);
 			}
 			infos [random].SetActive (true);
@@ -99,11 +99,17 @@ public class TrophyController : MonoBehaviour{//Book Of Achievement
 			}
 			WriteAchievements ();
 		}
-		// The reveal button is only ever switched on here. Nothing in this class hides it again
-		// once it has appeared.
+		// The reveal button is shown only while a video is loaded.
 		if (rewardBasedVideo.IsLoaded ()) {
 			RevealButton.SetActive (true);
+		} else {
+			RevealButton.SetActive (false);
 		}
+	}
+
+	// The shared ad instance outlives this scene, so the handler is taken off with it.
+	void OnDestroy(){
+		rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
 	}
 
 	public void OpenPanel(){
@@ -374,12 +380,10 @@ public class TrophyController : MonoBehaviour{//Book Of Achievement
 		} else {
 			achi38.SetActive (false);
 		}
-		// This writes to achi3 again after the "Cat" block, so the WizardAchievement flag alone
-		// decides whether achi3 is shown.
 		if (PlayerPrefs.GetInt ("WizardAchievement") == 1) {
-			achi3.SetActive (true);
+			achinew4.SetActive (true);
 		} else {
-			achi3.SetActive (false);
+			achinew4.SetActive (false);
 		}
 		if (PlayerPrefs.GetInt ("CuriousAchievement") == 1) {
 			achinew3.SetActive (true);
@@ -530,6 +534,20 @@ public class TrophyController : MonoBehaviour{//Book Of Achievement
 		PlayerPrefs.SetInt("21pencilAchievement",0);
 		PlayerPrefs.SetInt ("RedJackAchievement", 0);
 		PlayerPrefs.SetInt ("CompleteBlueAchievement", 0);
+		PlayerPrefs.SetInt ("CuriousAchievement", 0);
+		PlayerPrefs.SetInt ("WizardAchievement", 0);
+		PlayerPrefs.SetInt ("NiguAchievement", 0);
+		PlayerPrefs.SetInt ("DevilAchievement", 0);
+		PlayerPrefs.SetInt ("knightAchievement", 0);
+		PlayerPrefs.SetInt ("AngelAchievement", 0);
+		PlayerPrefs.SetInt ("GoldenJackAchievement", 0);
+		PlayerPrefs.SetInt ("LumberJack", 0);
+		PlayerPrefs.SetInt ("Popalloon", 0);
+		PlayerPrefs.SetInt ("PencilcaseAchievement", 0);
+		PlayerPrefs.SetInt ("ParatrooperAchievement", 0);
+		PlayerPrefs.SetInt ("LadderJackAchievement", 0);
+		PlayerPrefs.SetInt ("SlowMotionAchievement", 0);
+		PlayerPrefs.SetInt ("BeardedBatmanAchievement", 0);
 		Debug.Log("PROGRESS RESETTED");
 		// Redraws at the end so the icons match the flags that were just cleared.
 		WriteAchievements ();

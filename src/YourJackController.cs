@@ -479,9 +479,9 @@ public class YourJackController : MonoBehaviour
 			PowerupScroll.enabled = true;
 		}
 
-		// Input.GetKey stays true for every frame the key is held, so BackButton can be called on
-		// several frames in a row.
-		if (Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
+		// Input.GetKeyDown is true only in the frame the key goes down, so holding it calls
+		// BackButton once.
+		if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
 		{
 			BackButton();
 		}

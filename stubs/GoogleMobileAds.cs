@@ -41,5 +41,6 @@ namespace GoogleMobileAds.Api
 		public void LoadAd(AdRequest request) { loaded = true; }
 		public bool IsLoaded() => loaded;
 		public void Show() { loaded = false; }
+		public void Destroy() { loaded = false; }
 	}
 }

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -12,9 +13,10 @@ public class AchievementTests : GameTest
 		Launch();
 		PlayerPrefs.SetInt("knightAchievement", 1);
 		PlayerPrefs.SetInt("gotErased5", 1);
+		PlayerPrefs.SetInt("Cat", 1);
 		PlayerPrefs.SetInt("achievementNum", 7);
 		Load("Trophy");
-		Assert.True(On("achinew1") && On("achi7") && !On("achi8") && !On("achinew3"));
+		Assert.True(On("achinew1") && On("achi7") && !On("achi8") && !On("achinew3") && On("achi3") && !On("achinew4"));
 		Assert.Equal("7/48", TextOf("AchievementNum"));
 		var trophy = Get<TrophyController>("Trophy");
 		trophy.OpenPanel();
@@ -28,6 +30,9 @@ public class AchievementTests : GameTest
 		Assert.Equal("Curious as a cat", Banner);
 		Assert.Equal("8/48", TextOf("AchievementNum"));
 		Assert.True(Host.Get<GameObject>(admobController.instance, "rewardedPanel2").activeSelf);
+		foreach (int i in Enumerable.Range(0, 43)) Made["Info" + i].SetActive(true);
+		trophy.ShowRewardBasedVideo();
+		Assert.True(Task.Run(Host.Frame).Wait(5000), "a reward with every hint shown froze the frame");
 
 		trophy.resetAchievementProgress();
 		Assert.Equal("1/48", TextOf("AchievementNum"));
