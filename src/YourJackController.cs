@@ -486,11 +486,14 @@ public class YourJackController : MonoBehaviour
 			BackButton();
 		}
 
-		// The offer button is only ever switched on here, once a rewarded video has loaded.
-		// Nothing in this class hides it again.
+		// The offer button is shown only while a rewarded video is loaded.
 		if (admobController.instance.rewardBasedVideo.IsLoaded())
 		{
 			ExtraPanelButton.SetActive(true);
+		}
+		else
+		{
+			ExtraPanelButton.SetActive(false);
 		}
 
 
@@ -1043,8 +1046,8 @@ public class YourJackController : MonoBehaviour
 			else if (raycastHit.transform.gameObject.tag == "BronzeJack")
 			{
 				// The colour skins are gated by achievements. A locked overlay that is still
-				// active leaves the name and price unchanged, so BuyButton still acts on the
-				// previously focused item. In that case only the unlock info panel opens.
+				// active leaves the name and price unchanged and hides the buttons, so only the
+				// unlock info panel opens.
 				if (!lockedBronze.activeInHierarchy)
 				{
 					// Prices rise with the unlock tier: 250, 500 and 750 coins.
@@ -1084,6 +1087,9 @@ public class YourJackController : MonoBehaviour
 					BronzeInfo.SetActive(true);
 					SilverInfo.SetActive(false);
 					GoldenInfo.SetActive(false);
+					buyButton.SetActive(false);
+					equipButton.SetActive(false);
+					unequipButton.SetActive(false);
 				}
 
 				// The shine and tint preview is applied whether or not the skin is unlocked, so
@@ -1132,6 +1138,9 @@ public class YourJackController : MonoBehaviour
 					BronzeInfo.SetActive(false);
 					SilverInfo.SetActive(true);
 					GoldenInfo.SetActive(false);
+					buyButton.SetActive(false);
+					equipButton.SetActive(false);
+					unequipButton.SetActive(false);
 				}
 
 				shineSilver.SetActive(true);
@@ -1177,6 +1186,9 @@ public class YourJackController : MonoBehaviour
 					BronzeInfo.SetActive(false);
 					SilverInfo.SetActive(false);
 					GoldenInfo.SetActive(true);
+					buyButton.SetActive(false);
+					equipButton.SetActive(false);
+					unequipButton.SetActive(false);
 				}
 
 				shineGolden.SetActive(true);

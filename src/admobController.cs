@@ -15,13 +15,13 @@ public class admobController: MonoBehaviour {
 	public event System.EventHandler<Reward> OnAdRewarded;
 
 	/// <summary>
-	/// The handler is subscribed before makeSingleton runs. A duplicate that is about to be
-	/// destroyed has still attached its handler to the shared ad instance.
+	/// The handler is subscribed before makeSingleton runs, by the first controller only, so a
+	/// duplicate that is about to destroy itself attaches nothing to the shared ad instance.
 	/// </summary>
 	void Awake(){
 		//Reklam kurulumu yapılıyor.
 		rewardBasedVideo= RewardBasedVideoAd.Instance;
-		if (!rewardBasedEventHandlersSet) {
+		if (!rewardBasedEventHandlersSet && instance == null) {
 			rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
 			rewardBasedEventHandlersSet=true;
 		}

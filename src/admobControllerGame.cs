@@ -24,6 +24,12 @@ public class admobControllerGame: MonoBehaviour {
 		AdRequest request = new AdRequest.Builder ().Build ();
 		interstitial.LoadAd (request);
 	}
+	// The ad object outlives this scene unless it is released with it.
+	void OnDestroy(){
+		if (interstitial != null) {
+			interstitial.Destroy ();
+		}
+	}
 	/// <summary>
 	/// Without a loaded ad it goes straight to MainMenu. When an ad is shown, this method does no
 	/// scene change itself.

@@ -27,11 +27,10 @@ public class sacController : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Wing") == 1) {
 			wings.SetActive (true);
 		}
-		// The else belongs to the Radio check alone. Without Radio, the whole object is hidden,
-		// including any items switched on above.
+		// Without Radio and with nothing switched on above, the whole object is hidden.
 		if(PlayerPrefs.GetInt ("Radio")==1){
 			money.SetActive (true);
-		}else{
+		}else if (!pelerin.activeSelf && !kuyruk.activeSelf && !nigu.activeSelf && !armor.activeSelf && !popalloon.activeSelf && !melekasa.activeSelf && !wings.activeSelf){
 			gameObject.SetActive (false);
 		}
 	

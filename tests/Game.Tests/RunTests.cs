@@ -417,7 +417,7 @@ public class RunTests : GameTest
 		PlayerPrefs.SetInt("Halo", 0);
 		PlayerPrefs.SetInt("sakal", 0);
 		StartRun();
-		Assert.False(On("Sac") || On("Hat") || On("Sakal"));
-		Assert.True(On("Items"));
+		Assert.False(On("Radio") || On("Hat") || On("Sakal"));
+		Assert.True(On("Sac") && On("Cloak") && On("Items"));
 	}
 }

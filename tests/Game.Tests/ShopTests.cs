@@ -154,8 +154,9 @@ public class ShopTests : GameTest
 		Assert.True(On("lockedGolden"));
 		Hover("SilverJack");
 		Hover("GoldenJack");
-		Assert.True(On("GoldenInfo"));
+		Assert.True(On("GoldenInfo") && !On("buyButton"));
 		Assert.Equal(new Color32(255, 215, 0, 255), (Color32)Get<SpriteRenderer>("JackPlayer").color);
+		Hover("SilverJack");
 		jack.BuyButton();
 		Assert.Equal((1, 0, 500), (Pref("SilverJackOwned"), Pref("GoldenJackOwned"), Pref("shopCoin")));
 		Assert.Equal(1, Pref("SilverJack"));
