@@ -104,7 +104,7 @@ public class InventoryController : MonoBehaviour {
         {
             ThugGear.SetActive(true);
         }
-        if (PlayerPrefs.GetInt("WizardStuffOwned") != 1 && PlayerPrefs.GetInt("PopalloonItemOwned") != 1 && PlayerPrefs.GetInt("SwordOwned") != 1 && PlayerPrefs.GetInt("TridentOwned") != 1 && PlayerPrefs.GetInt("RadioOwned") != 1)
+        if (PlayerPrefs.GetInt("WizardStuffOwned") != 1 && PlayerPrefs.GetInt("PopalloonItemOwned") != 1 && PlayerPrefs.GetInt("SwordOwned") != 1 && PlayerPrefs.GetInt("TridentOwned") != 1 && PlayerPrefs.GetInt("RadioOwned") != 1 && PlayerPrefs.GetInt("MagicWandOwned") != 1)
         {
             PoorPanelGlass.SetActive(true);
         }

@@ -309,16 +309,16 @@ public class PlayerScore : MonoBehaviour {
 				// The shield goes from 1 to 0, so the next Deadly hit costs a life.
 				shield--;
 				Shielded = false;
-				// The player's colour is restored with priority Golden, then Silver, then Bronze,
-				// otherwise black.
-				if (PlayerPrefs.GetInt ("GoldenJack") == 1) {
-					gameObject.GetComponent <SpriteRenderer> ().color = new Color32 (255, 215, 0, 255);
+				// The player's colour is restored with priority Bronze, then Silver, then Golden,
+				// otherwise black, as PlayerShopController sets it at the start.
+				if (PlayerPrefs.GetInt ("BronzeJack") == 1) {
+					gameObject.GetComponent <SpriteRenderer> ().color = new Color32 (205, 127, 50, 255);
 				}
 				else if (PlayerPrefs.GetInt ("SilverJack") == 1) {
 					gameObject.GetComponent <SpriteRenderer> ().color = new Color32 (255, 255, 255, 255);
 				}
-				else if (PlayerPrefs.GetInt ("BronzeJack") == 1) {
-					gameObject.GetComponent <SpriteRenderer> ().color = new Color32 (205, 127, 50, 255);
+				else if (PlayerPrefs.GetInt ("GoldenJack") == 1) {
+					gameObject.GetComponent <SpriteRenderer> ().color = new Color32 (255, 215, 0, 255);
 				}
 				else {
 					gameObject.GetComponent <SpriteRenderer> ().color = new Color32 (0, 0, 0, 255);

@@ -39,10 +39,10 @@ public class slowMotionScript : MonoBehaviour {
 	void FixedUpdate () {
 		if (hasSlowMotion) {
 			if (!paused) {
-				// At the default 0.02 s fixed step, adding 0.0022 each step fills the gauge in
-				// about 455 steps, roughly 9.1 s. fillAmount is clamped to 1, but fillRate itself
-				// keeps growing.
-				fillRate += 0.0022f;
+				// At the default 0.02 s fixed step, adding 0.002 each step fills the gauge in
+				// 500 steps, the 10 s that the button stays disabled. fillAmount is clamped to 1,
+				// but fillRate itself keeps growing.
+				fillRate += 0.002f;
 				slowMotionImage.fillAmount = fillRate;
 			}
 		} else {

@@ -152,7 +152,7 @@ public class AchievementTests : GameTest
 		Assert.Equal(-0.5f * 27, Made["Wheel"].transform.eulerAngles.z, 3);
 		Assert.True(Get<Rigidbody>("Balloon").velocity.y > 0 && Made["Balloon"].transform.position.y > 0);
 		Assert.True(On("SlowPanel") && !On("LockedSlow"));
-		Assert.Equal(0.0022f * 27, Get<Image>("Gauge").fillAmount, 3);
+		Assert.Equal(0.002f * 27, Get<Image>("Gauge").fillAmount, 3);
 		var slow = Get<slowMotionScript>("SlowIcon");
 		slow.startMyCoroutine();
 		Host.Run(9.9f);
