@@ -14,7 +14,7 @@ public class HairController : MonoBehaviour
         checkIcons[0].SetActive(true);
 
         checkIcons[1].SetActive(false);
-        checkIcons[2].SetActive(false); ;
+        checkIcons[2].SetActive(false);
         checkIcons[3].SetActive(false);
         checkIcons[4].SetActive(false);
     }

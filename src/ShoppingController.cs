@@ -527,8 +527,7 @@ public class ShoppingController : MonoBehaviour
     {
         if (shopCoin >= 100)
         {
-            int b = PlayerPrefs.GetInt("slowMotion");
-            PlayerPrefs.SetInt("slowMotion", ++b);
+            PlayerPrefs.SetInt("slowMotion", PlayerPrefs.GetInt("slowMotion") + 1);
             shopCoin -= 100;
             PlayerPrefs.SetInt("shopCoin", shopCoin);
             coinText.text = shopCoin.ToString();

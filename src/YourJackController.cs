@@ -501,7 +501,6 @@ public class YourJackController : MonoBehaviour
 		// tiles into that line, so scrolling is what selects an item.
 		Ray ray = new Ray(transform.position, Vector2.up);
 		RaycastHit raycastHit;
-		raycastHit = new RaycastHit();
 
 		if (Physics.Raycast(ray, out raycastHit, 100f))
 		{
