@@ -25,7 +25,7 @@ public class PlayerMoveJoystick : MonoBehaviour
 
     public Button LeftBtn, RightBTn;
 
-    int i;
+    int landingClipIndex;
 
     public float speed = 8f;
     public float maxVelocity = 4f;
@@ -43,7 +43,7 @@ public class PlayerMoveJoystick : MonoBehaviour
 
     private void Awake()
     {
-        i = 0;
+        landingClipIndex = 0;
         myBody = GetComponent<Rigidbody2D>();
         anim = GetComponent<Animator>();
     }
@@ -154,15 +154,15 @@ public class PlayerMoveJoystick : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D other)
     {
-        // i picks the landing clip and is shared with every trigger, not only clouds; it wraps to
-        // 0 once it reaches 2, so gumpatClip needs at least two entries.
-        i++;
+        // landingClipIndex picks the landing clip and is shared with every trigger, not only
+        // clouds; it wraps to 0 once it reaches 2, so gumpatClip needs at least two entries.
+        landingClipIndex++;
         if (other.gameObject.tag == "Cloud")
         {
-            if (i >= 2) { i = 0; }
+            if (landingClipIndex >= 2) { landingClipIndex = 0; }
             if (GamePreferences.GetMusicState() == 1 && parachuted == false)
             {
-                AudioSource.PlayClipAtPoint(gumpatClip[i], Camera.main.transform.position);
+                AudioSource.PlayClipAtPoint(gumpatClip[landingClipIndex], Camera.main.transform.position);
             }
             int landedNumber = PlayerPrefs.GetInt("landed");
             landedNumber++;

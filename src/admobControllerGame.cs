@@ -5,19 +5,19 @@ using GoogleMobileAds.Api;
 /// counter reads 2, which is one load in every three.
 /// </summary>
 public class admobControllerGame: MonoBehaviour {
-	public static int timer=0;
+	public static int loadCount=0;
 	InterstitialAd interstitial;
 	void Start(){
-		if (timer != 0 && timer%2==0) {
-			RequestBanner ();
+		if (loadCount != 0 && loadCount%2==0) {
+			RequestInterstitial ();
 		}
-		print (timer);
-		timer++;
-		if (timer==3) {
-			timer = 0;
+		print (loadCount);
+		loadCount++;
+		if (loadCount==3) {
+			loadCount = 0;
 		}
 	}
-	void RequestBanner(){
+	void RequestInterstitial(){
 		const string interstitialAd = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 		print ("Geçiş reklamı istendi");
 		interstitial = new InterstitialAd (interstitialAd);
