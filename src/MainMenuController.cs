@@ -19,8 +19,6 @@ public class MainMenuController : MonoBehaviour {
 
     public Animator OnlineAnim,InfoAnim;
 
-    private static System.Action<bool> qs;
-
     public string ACHILEaderboardID = "YOUR_LEADERBOARD_ID";
 
     public void ParaverKUka()
